@@ -1,0 +1,102 @@
+using UnityEngine;
+[System.Serializable]
+public class Enemy2 : MonoBehaviour
+{
+	private bool fall;
+	public AudioClip VoiceClip;
+	public GameObject Player;
+	public GameObject PlayerDead;
+	public Transform spawnPoint;
+	public bool stomp;
+	public int counter;
+	public float stompTime;
+	public virtual void Update()
+	{
+		if (stomp)
+		{
+			counter++;
+			HitSound();
+			((SidescrollControl)Player.GetComponent(typeof(SidescrollControl))).velocity.y = 30;
+			((PointsAndStars)Player.GetComponent(typeof(PointsAndStars))).Points = ((PointsAndStars)Player.GetComponent(typeof(PointsAndStars))).Points + 150;
+			if (counter == 1)
+			{
+				stompTime = Time.time;
+				((PlatformMover)gameObject.GetComponent(typeof(PlatformMover))).step = 0;
+			}
+			stomp = false;
+		}
+		if (counter == 1)
+		{
+			gameObject.renderer.material.mainTexture = (Texture)Resources.Load("Armadillo");
+		}
+		float x;
+		Vector3 vector;
+		float x2;
+		Vector3 vector2;
+		float x3;
+		Vector3 vector3;
+		// Second stomp: pushed to z 4 and height halved every frame while counter stays 2. It
+		// sinks 0.05 per frame and is destroyed below y -15.
+		if (counter == 2)
+		{
+			fall = true;
+			x = 4;
+			vector = transform.position;
+			vector.z = x;
+			transform.position = vector;
+			x2 = transform.localScale.y / 2;
+			vector2 = transform.localScale;
+			vector2.y = x2;
+			transform.localScale = vector2;
+		}
+		// Runs only 5 to 6 seconds after stompTime: the enemy moves again and recovers. Before any
+		// stomp, stompTime is 0, so this window is timed from Time.time 0.
+		if (!(Time.time - stompTime <= 5) && !(Time.time - stompTime >= 6))
+		{
+			((PlatformMover)gameObject.GetComponent(typeof(PlatformMover))).step = 0.03f;
+			gameObject.renderer.material.mainTexture = (Texture)Resources.Load("Armadillo2");
+			counter = 0;
+		}
+		if (fall)
+		{
+			x3 = transform.position.y - 0.05f;
+			vector3 = transform.position;
+			vector3.y = x3;
+			transform.position = vector3;
+		}
+		if (!(transform.position.y >= -15))
+		{
+			Object.Destroy(gameObject);
+		}
+	}
+	public virtual void OnTriggerEnter(Collider other)
+	{
+		// A stunned enemy (counter 1) or a pending stomp does not hurt the player.
+		if (!stomp && other.gameObject.tag == "Player" && counter != 1)
+		{
+			if (((Lives)Player.GetComponent(typeof(Lives))).Shields >= 0)
+			{
+				Handheld.Vibrate();
+				((Lives)Player.GetComponent(typeof(Lives))).Shields = ((Lives)Player.GetComponent(typeof(Lives))).Shields - 1;
+				PlayerPrefs.SetInt("Shields", ((Lives)Player.GetComponent(typeof(Lives))).Shields);
+				if (((Lives)Player.GetComponent(typeof(Lives))).Shields >= 0)
+				{
+					StartCoroutine(((Lives)Player.GetComponent(typeof(Lives))).Knipper());
+				}
+			}
+			// A hit with 0 shields leaves -1, which kills the player.
+			if (((Lives)Player.GetComponent(typeof(Lives))).Shields < 0)
+			{
+				((DieMenu)PlayerDead.GetComponent(typeof(DieMenu))).dead = true;
+				((DieMenu)PlayerDead.GetComponent(typeof(DieMenu))).Die();
+			}
+		}
+	}
+	public virtual void HitSound()
+	{
+		AudioSource.PlayClipAtPoint(VoiceClip, transform.position);
+	}
+	public virtual void Main()
+	{
+	}
+}

@@ -1,0 +1,105 @@
+using UnityEngine;
+
+[System.Serializable]
+public class Boundary  {
+   public Vector2 min = Vector2.zero;   // Lower left corner of Joystick Boundary
+   public Vector2 max = Vector2.zero;   // top right corner of Joystick Boundary
+}
+
+public class Joystick1 : MonoBehaviour {
+   public GUITexture t;
+
+   	public void Awake (){
+  		float k = 0.67f*Screen.width;
+  		float l = 0.25f*Screen.height;
+  		float m = 0.37f*Screen.width;
+  		float n = 0.25f*Screen.height;
+
+  		Rect inset = t.pixelInset;
+  		inset.width = k;
+  		t.pixelInset = inset;
+  		inset = t.pixelInset;
+  		inset.height = l;
+  		t.pixelInset = inset;
+  		inset = t.pixelInset;
+  		inset.x = m;
+  		t.pixelInset = inset;
+  		inset = t.pixelInset;
+  		inset.y = n;
+  		t.pixelInset = inset;
+      	 }
+ 
+}
+public class Joystick2 : MonoBehaviour {
+   public GUITexture t2;
+
+   	public void Awake (){
+  		float p = 0.67f*Screen.width;
+  		float q = 0.23f*Screen.height;
+  		float r = 0.37f*Screen.width;
+  		int s = 0 * Screen.height;
+
+  		Rect inset = t2.pixelInset;
+  		inset.width = p;
+  		t2.pixelInset = inset;
+  		inset = t2.pixelInset;
+  		inset.height = q;
+  		t2.pixelInset = inset;
+  		inset = t2.pixelInset;
+  		inset.x = r;
+  		t2.pixelInset = inset;
+  		inset = t2.pixelInset;
+  		inset.y = s;
+  		t2.pixelInset = inset;
+      	 }
+ 
+}
+public class Joystick3 : MonoBehaviour {
+   public GUITexture t3;
+
+   	public void Awake (){
+  		float u = 0.155f*Screen.width;
+  		float v = 0.78f*Screen.height;
+  		int w = 0 * Screen.width;
+  		int x = 0 * Screen.height;
+
+  		Rect inset = t3.pixelInset;
+  		inset.width = u;
+  		t3.pixelInset = inset;
+  		inset = t3.pixelInset;
+  		inset.height = v;
+  		t3.pixelInset = inset;
+  		inset = t3.pixelInset;
+  		inset.x = w;
+  		t3.pixelInset = inset;
+  		inset = t3.pixelInset;
+  		inset.y = x;
+  		t3.pixelInset = inset;
+      	 }
+ 
+}
+public class Joystick4 : MonoBehaviour {
+   public GUITexture t4;
+
+   	public void Awake (){
+  		float y = 0.155f*Screen.width;
+  		float z = 0.78f*Screen.height;
+  		float aa = 0.17f*Screen.width;
+  		int ab = 0 * Screen.height;
+
+  		Rect inset = t4.pixelInset;
+  		inset.width = y;
+  		t4.pixelInset = inset;
+  		inset = t4.pixelInset;
+  		inset.height = z;
+  		t4.pixelInset = inset;
+  		inset = t4.pixelInset;
+  		inset.x = aa;
+  		t4.pixelInset = inset;
+  		inset = t4.pixelInset;
+  		inset.y = ab;
+  		t4.pixelInset = inset;
+      	 }
+
+     
+}

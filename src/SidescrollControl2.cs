@@ -1,0 +1,200 @@
+using UnityEngine;
+using System;
+
+[RequireComponent(typeof(CharacterController))]
+[Serializable]
+public class SidescrollControl2 : MonoBehaviour {
+    public Joystick jumpTouchPad;
+    public Joystick leftTouchPad;
+    public Joystick rightTouchPad;
+    public Vector3 movement = Vector3.zero;
+    public AudioClip VoiceClip;
+    public bool jump;
+    public float counter;
+    public float forwardSpeed = 4;
+    public float backwardSpeed = 4;
+    public float jumpSpeed = 40;
+    public float jumpSpeedBackup = 40;
+    public float snelheid = 4;
+    public float gravity = 10;
+    public bool blokhit;
+    private Transform thisTransform;
+    public Transform Righter;
+    public Transform Righter2;
+    public Transform Lefter;
+    public Transform spawnPoint;
+    public Transform Lefter2;
+    public Transform Jumper;
+    public Transform Jumper2;
+    public Transform Player;
+    public Transform Player2;
+    private CharacterController character;
+    public Vector3 velocity;
+    private bool canJump = true;
+    public virtual void Start(){
+        this.thisTransform = ((Transform)(this.GetComponent(typeof(Transform))));
+        this.character = ((CharacterController)(this.GetComponent(typeof(CharacterController))));
+        if (PlayerPrefs.GetInt("spawnPoint") == 1) {
+            base.gameObject.transform.position = spawnPoint.transform.position;
+        }
+    }
+    public virtual void OnEndGame(){
+        this.jumpTouchPad.Disable();
+        base.enabled = false;
+    }
+    public virtual void Update() {
+        bool trueValue = true;
+        if ((this.jumpTouchPad.IsFingerDown() == true || ((PauseMenu)((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu))))).pause == true || ((LevelAdvance)((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance))))).pause == true || ((DieMenu)((DieMenu)(this.Player.GetComponent(typeof(DieMenu))))).die == true)) {
+            int depth = 300;
+            Vector3 pos = this.Jumper2.transform.position;
+            float newZ;
+            pos.z = newZ = depth;
+            Vector3 newPos;
+            this.Jumper2.transform.position = newPos = pos;
+            // Vertical speed is set to jumpSpeed on every frame this branch runs, including while
+            // paused, at level end or dead, so holding the pad keeps the character rising with no
+            // 0.27 s limit. print writes to the log on each such frame.
+            print ("hello");
+            velocity.y = jumpSpeed;
+        }
+        else {
+            int depth = -50;
+            Vector3 pos = this.Jumper2.transform.position;
+            float newZ;
+            pos.z = newZ = depth;
+            Vector3 newPos;
+            this.Jumper2.transform.position = newPos = pos;
+        }
+        if ((this.jumpTouchPad.IsFingerDown() == true && ((PauseMenu)((PauseMenu)(((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu))))))).pause == false && ((LevelAdvance)((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance))))).pause == false && ((DieMenu)((DieMenu)(this.Player.GetComponent(typeof(DieMenu))))).die == false)) {
+            int depth = -50;
+            Vector3 pos = this.Jumper.transform.position;
+            float newZ;
+            pos.z = newZ = depth;
+            Vector3 newPos;
+            this.Jumper.transform.position = newPos = pos;
+        }
+        else {
+            int depth = 300;
+            Vector3 pos = this.Jumper.transform.position;
+            float newZ;
+            pos.z = newZ = depth;
+            Vector3 newPos;
+            this.Jumper.transform.position = newPos = pos;
+        }
+        if ((this.rightTouchPad.IsFingerDown() == true || ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == trueValue || ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == trueValue || ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == trueValue)) {
+            int depth = 300;
+            Vector3 pos = this.Righter2.transform.position;
+            float newZ;
+            pos.z = newZ = depth;
+            Vector3 newPos;
+            this.Righter2.transform.position = newPos = pos;
+        }
+        else {
+            int depth = -15;
+            Vector3 pos = this.Righter2.transform.position;
+            float newZ;
+            pos.z = newZ = depth;
+            Vector3 newPos;
+            this.Righter2.transform.position = newPos = pos;
+        }
+        if ((this.rightTouchPad.IsFingerDown() == true && ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == false && ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == false && ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == false)) {
+            movement = Vector3.right * forwardSpeed*snelheid;
+            int depth = -15;
+            Vector3 pos = this.Righter.transform.position;
+            float newZ;
+            pos.z = newZ = depth;
+            Vector3 newPos;
+            this.Righter.transform.position = newPos = pos;
+        }
+        else {
+            int depth = 300;
+            Vector3 pos = this.Righter.transform.position;
+            float newZ;
+            pos.z = newZ = depth;
+            Vector3 newPos;
+            this.Righter.transform.position = newPos = pos;
+        }
+        if ((this.leftTouchPad.IsFingerDown() == true || ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == trueValue || ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == trueValue || ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == trueValue)) {
+            int depth = 300;
+            Vector3 pos = this.Lefter2.transform.position;
+            float newZ;
+            pos.z = newZ = depth;
+            Vector3 newPos;
+            this.Lefter2.transform.position = newPos = pos;
+        }
+        else {
+            int depth = -15;
+            Vector3 pos = this.Lefter2.transform.position;
+            float newZ;
+            pos.z = newZ = depth;
+            Vector3 newPos;
+            this.Lefter2.transform.position = newPos = pos;
+        }
+        if ((this.leftTouchPad.IsFingerDown() == true && ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == false && ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == false && ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == false)) {
+            movement = Vector3.right * backwardSpeed*-snelheid;
+            int depth = -15;
+            Vector3 pos = this.Lefter.transform.position;
+            float newZ;
+            pos.z = newZ = depth;
+            Vector3 newPos;
+            this.Lefter.transform.position = newPos = pos;
+        }
+        else {
+            int depth = 300;
+            Vector3 pos = this.Lefter.transform.position;
+            float newZ;
+            pos.z = newZ = depth;
+            Vector3 newPos;
+            this.Lefter.transform.position = newPos = pos;
+        }
+        // Also taken while falling with velocity.y strictly between -25 and -21. In that window no
+        // gravity is added to velocity.y, so the fall holds that speed until landing or a jump. A
+        // release and new press there plays the jump sound and sets jump, and jumpSpeed is
+        // restored.
+        if (this.character.isGrounded || !(velocity.y <= -25) && !(velocity.y >= -21) && !character.isGrounded) {
+            this.counter = 0;
+            this.jumpSpeed = this.jumpSpeedBackup;
+            this.jump = false;
+            Joystick jumpPad = this.jumpTouchPad;
+            if (!jumpPad.IsFingerDown())
+                this.canJump = true;
+            if (this.canJump && jumpPad.IsFingerDown()) {
+                this.jump = true;
+                this.canJump = false;
+                this.JumperSound();
+            }
+            if (this.jump) {
+                this.velocity.y = this.jumpSpeed;
+            }
+        }
+        else {
+            this.counter += Time.deltaTime;
+            if (this.jumpTouchPad.IsFingerDown() && !(this.counter >= 0.27F) && this.jump == trueValue) {
+                this.velocity.y = this.jumpSpeed;
+            }
+            // Same scaling as SidescrollControl: about -98 per second with the default
+            // Physics.gravity.
+            this.velocity.y += Physics.gravity.y * this.gravity * Time.deltaTime;
+            this.canJump = false;
+            GameObject gameController = GameObject.FindGameObjectWithTag("GameController");
+        }
+        // Zeroed jumpSpeed comes back on landing or in the -25 to -21 window.
+        if (this.blokhit) {
+            this.velocity.y = 0;
+            this.jumpSpeed = 0;
+            this.blokhit = false;
+        }
+        // Nothing resets velocity on landing here, so velocity.y keeps its landing value and, with
+        // the constant Physics.gravity term, keeps pressing down while grounded.
+        movement += velocity;
+        movement += Physics.gravity;
+        movement *= Time.deltaTime;
+        character.Move(movement);
+        GameObject gc = GameObject.FindGameObjectWithTag("GameController");
+    }
+    public virtual void JumperSound(){
+        AudioSource.PlayClipAtPoint(this.VoiceClip, this.transform.position);
+    }
+    public virtual void Main(){
+    }
+}
