@@ -6,6 +6,36 @@ public class Boundary  {
    public Vector2 max = Vector2.zero;   // top right corner of Joystick Boundary
 }
 
+// A touch pad: a touch that begins inside this object's GUITexture holds the pad down until that finger ends.
+[RequireComponent(typeof(GUITexture))]
+public class Joystick : MonoBehaviour {
+   private GUITexture gui;
+   private int lastFingerId = -1;
+
+   void Awake (){
+      gui = GetComponent<GUITexture>();
+   }
+
+   void Update (){
+      foreach (Touch touch in Input.touches) {
+         if (touch.fingerId == lastFingerId && (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled))
+            lastFingerId = -1;
+         else if (lastFingerId == -1 && touch.phase == TouchPhase.Began && gui.HitTest(touch.position))
+            lastFingerId = touch.fingerId;
+      }
+   }
+
+   public bool IsFingerDown (){
+      return lastFingerId != -1;
+   }
+
+   // Switches the pad off and lets go of its finger.
+   public void Disable (){
+      enabled = false;
+      lastFingerId = -1;
+   }
+}
+
 public class Joystick1 : MonoBehaviour {
    public GUITexture t;
 
