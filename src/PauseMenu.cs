@@ -48,8 +48,9 @@ public class PauseMenu : MonoBehaviour {
 	public virtual void Update () {
 		// kh is always true, so comparing with it just tests the flag.
 		bool kh = true;
-		// Both Escape checks need an object tagged "LevelEnd" with LevelAdvance, found anew each
-		// frame. Once its End is set, or while the shop is open, Escape does not toggle pause.
+		// Escape toggles pause: the resume check is an else, so it cannot undo a pause made in the
+		// same frame. Both Escape checks need an object tagged "LevelEnd" with LevelAdvance, found
+		// anew each frame. Once its End is set, or while the shop is open, Escape does not toggle pause.
 		if (!MenuShow && !((LevelAdvance) GameObject.FindGameObjectWithTag("LevelEnd").GetComponent(typeof(LevelAdvance))).End	&& !pause && Input.GetKeyDown(KeyCode.Escape)) {
 			pause = true;
 			{
@@ -89,7 +90,7 @@ public class PauseMenu : MonoBehaviour {
 			PlayerPrefs.SetInt("Bullets", ((Bullets) ((Component)Player).GetComponent(typeof(Bullets))).i);
 			PlayerPrefs.SetInt("Point2", ((PointsAndStars) ((Component)Player).GetComponent(typeof(PointsAndStars))).Points);
 		}
-		if (!MenuShow && !((LevelAdvance) GameObject.FindGameObjectWithTag("LevelEnd").GetComponent(typeof(LevelAdvance))).End	&& pause == kh && Input.GetKeyDown(KeyCode.Escape)) {
+		else if (!MenuShow && !((LevelAdvance) GameObject.FindGameObjectWithTag("LevelEnd").GetComponent(typeof(LevelAdvance))).End	&& pause == kh && Input.GetKeyDown(KeyCode.Escape)) {
 			pause = false;
 			{
 				Vector3 temp45_7 = ((Component)Image1).transform.position;
