@@ -189,9 +189,8 @@ public class LevelAdvance : MonoBehaviour
             Vector3 endMenuPosition = EndMenu.transform.position;
             endMenuPosition.z = C;
             EndMenu.transform.position = endMenuPosition;
-            // The end menu was just set to z=-20, so this test never passes and the player is not
-            // stopped here.
-            if (EndMenu.transform.position.z >= -19)
+            // While the end menu is shown at z=-20 the player is stopped and the pads are switched off.
+            if (EndMenu.transform.position.z <= -19)
             {
                 ((SidescrollControl)Player.GetComponent(typeof(SidescrollControl))).forwardSpeed = 0;
                 ((SidescrollControl)Player.GetComponent(typeof(SidescrollControl))).jumpTouchPad.Disable();
