@@ -395,7 +395,7 @@ public class Opslag : MonoBehaviour {
 					if (counter < 5)
 						counter++;
 				}
-				if (((beginpositie.x-touch.position.x)*speed < -12) || (((beginpositie.x-touch.position.x)*speed < 1) && (Time.time - touchStartTime < 0.2F))){
+				if (((beginpositie.x-touch.position.x)*speed < -12) || (((beginpositie.x-touch.position.x)*speed < -1) && (Time.time - touchStartTime < 0.2F))){
 					// A scaled drag of over 12 to the right goes back a page, never below 1.
 					if (counter > 1)
 						counter--;
