@@ -51,11 +51,6 @@ public class SidescrollControl2 : MonoBehaviour {
             pos.z = newZ = depth;
             Vector3 newPos;
             this.Jumper2.transform.position = newPos = pos;
-            // Vertical speed is set to jumpSpeed on every frame this branch runs, including while
-            // paused, at level end or dead, so holding the pad keeps the character rising with no
-            // 0.27 s limit. print writes to the log on each such frame.
-            print ("hello");
-            velocity.y = jumpSpeed;
         }
         else {
             int depth = -50;
