@@ -130,6 +130,21 @@ public class ControlTests : GameTest
     }
 
     [Fact]
+    public void PlayerAnimateWalksWhileASidePadIsHeld()
+    {
+        Load("level11");
+        var walker = new GameObject("Walker");
+        walker.AddComponent<Renderer>();
+        var row = walker.AddComponent<AnimateTexture>();
+        var animate = walker.AddComponent<PlayerAnimate>();
+        new Scenes().Wire(animate);
+        Play("hold RightPad", "frames 2");
+        Assert.Equal(1, row.rowNumber);
+        Play("release RightPad", "frames 1");
+        Assert.Equal(0, row.rowNumber);
+    }
+
+    [Fact]
     public void CameraFollowsUntilACameraStopAndBackgroundsScroll()
     {
         Load("level11");
