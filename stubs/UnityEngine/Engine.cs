@@ -106,8 +106,7 @@ namespace UnityEngine
             if (info == null) return;
             try
             {
-                object result = info.Invoke(target, info.GetParameters().Length == 0 ? null : new[] { argument });
-                if (result is IEnumerator routine) target.StartCoroutine(routine);
+                info.Invoke(target, info.GetParameters().Length == 0 ? null : new[] { argument });
             }
             catch (TargetInvocationException e)
             {
