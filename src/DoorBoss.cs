@@ -5,9 +5,8 @@ public class DoorBoss : MonoBehaviour {
 
 	public void OnTriggerEnter(Collider other) {
 		if(other.tag=="Player"){
-			// Destroy takes effect at the end of the frame, so the move still applies for this
-			// frame.
-			gameObject.transform.position=spawnPoint.transform.position;
+			// The entering player is moved to the spawn point, then the door is removed.
+			other.transform.position=spawnPoint.transform.position;
 			GameObject.Destroy(gameObject);
 		}
 	}

@@ -230,9 +230,8 @@ public class MainMenuTouch : MonoBehaviour
             }
             else if (hit.collider.transform == PlayButton)
             {
-                // play together with canLoad sends the view to page 2 once the finger lifts. Here
-                // canLoad is not meant to trigger a load, since the tap test requires play to be
-                // false.
+                // play together with canLoad sends the view to page 2 once the finger lifts, and
+                // that jump clears both, so this canLoad never triggers a load.
                 play = true;
                 canLoad = true;
                 print("Play");
@@ -665,10 +664,12 @@ public class MainMenuTouch : MonoBehaviour
     
         // After PlayButton is pressed and no finger is down, jump to page 2. This runs before the
         // page blocks, so the counter == 2 block clears play in the same frame, and this fires
-        // only once per press.
+        // only once per press. canLoad is cleared too, so a later tap that hits no level cannot
+        // load an empty level name.
         if (canLoad == lk && aanraak == false && play == lk)
         {
             counter = 2;
+            canLoad = false;
         }
     
         // The view eases toward the current page only while no finger is down, so dragging and

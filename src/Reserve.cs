@@ -203,21 +203,24 @@ public class Reserve : MonoBehaviour
 
         var gameController1 = GameObject.FindGameObjectWithTag("GameController");
 
+        // On the ground every branch clears velocity, so walking off a ledge starts the fall from
+        // rest.
         if (leftTouchPad.IsFingerDown() && character.isGrounded)
         {
+            velocity = Vector3.zero;
             ((AnimateTexture)gameController1.GetComponent(typeof(AnimateTexture))).rowNumber = 1;
             ((AnimateTexture)gameController1.GetComponent(typeof(AnimateTexture))).fps = 30;
             ((AnimateTexture)gameController1.GetComponent(typeof(AnimateTexture))).totalCells = 10;
         }
         else if (rightTouchPad.IsFingerDown() && character.isGrounded)
         {
+            velocity = Vector3.zero;
             ((AnimateTexture)gameController1.GetComponent(typeof(AnimateTexture))).rowNumber = 1;
             ((AnimateTexture)gameController1.GetComponent(typeof(AnimateTexture))).fps = 30;
             ((AnimateTexture)gameController1.GetComponent(typeof(AnimateTexture))).totalCells = 10;
         }
         else if (character.isGrounded)
         {
-            // Only the idle branch clears velocity.
             velocity = Vector3.zero;
             ((AnimateTexture)gameController1.GetComponent(typeof(AnimateTexture))).rowNumber = 0;
             ((AnimateTexture)gameController1.GetComponent(typeof(AnimateTexture))).colNumber = 0;

@@ -268,14 +268,17 @@ public class SidescrollControl : MonoBehaviour {
         character.Move(movement);
         GameObject gc = GameObject.FindGameObjectWithTag("GameController");
         // These checks read isGrounded after this frame's Move. Left wins when both pads are down;
-        // walking uses row 1 at 30 fps over 10 cells.
+        // walking uses row 1 at 30 fps over 10 cells. Walking on the ground clears the stored
+        // velocity too, so walking off a ledge starts the fall from rest.
         if ((this.leftTouchPad.IsFingerDown() && this.character.isGrounded)) {
+            this.velocity = Vector3.zero;
             (gc.GetComponent(typeof(AnimateTexture)) as AnimateTexture).rowNumber = 1;
             (gc.GetComponent(typeof(AnimateTexture)) as AnimateTexture).colNumber = 0;
             (gc.GetComponent(typeof(AnimateTexture)) as AnimateTexture).fps = 30;
             (gc.GetComponent(typeof(AnimateTexture)) as AnimateTexture).totalCells = 10;
         }
         else if ((this.rightTouchPad.IsFingerDown() && this.character.isGrounded && !(this.forwardSpeed <= 0))) {
+            this.velocity = Vector3.zero;
             (gc.GetComponent(typeof(AnimateTexture)) as AnimateTexture).rowNumber = 1;
             (gc.GetComponent(typeof(AnimateTexture)) as AnimateTexture).colNumber = 0;
             (gc.GetComponent(typeof(AnimateTexture)) as AnimateTexture).fps = 30;

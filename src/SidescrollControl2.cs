@@ -142,11 +142,7 @@ public class SidescrollControl2 : MonoBehaviour {
             Vector3 newPos;
             this.Lefter.transform.position = newPos = pos;
         }
-        // Also taken while falling with velocity.y strictly between -25 and -21. In that window no
-        // gravity is added to velocity.y, so the fall holds that speed until landing or a jump. A
-        // release and new press there plays the jump sound and sets jump, and jumpSpeed is
-        // restored.
-        if (this.character.isGrounded || !(velocity.y <= -25) && !(velocity.y >= -21) && !character.isGrounded) {
+        if (this.character.isGrounded) {
             this.counter = 0;
             this.jumpSpeed = this.jumpSpeedBackup;
             this.jump = false;
@@ -173,18 +169,20 @@ public class SidescrollControl2 : MonoBehaviour {
             this.canJump = false;
             GameObject gameController = GameObject.FindGameObjectWithTag("GameController");
         }
-        // Zeroed jumpSpeed comes back on landing or in the -25 to -21 window.
+        // Zeroed jumpSpeed comes back on landing.
         if (this.blokhit) {
             this.velocity.y = 0;
             this.jumpSpeed = 0;
             this.blokhit = false;
         }
-        // Nothing resets velocity on landing here, so velocity.y keeps its landing value and, with
-        // the constant Physics.gravity term, keeps pressing down while grounded.
         movement += velocity;
         movement += Physics.gravity;
         movement *= Time.deltaTime;
         character.Move(movement);
+        // Being on the ground after the move clears the landing velocity, so walking off a ledge
+        // starts the fall from rest.
+        if (this.character.isGrounded)
+            this.velocity = Vector3.zero;
         GameObject gc = GameObject.FindGameObjectWithTag("GameController");
     }
     public virtual void JumperSound(){

@@ -79,7 +79,7 @@ public class brickTrigger : MonoBehaviour {
 			CoinSound();
 		}
 		
-		// Types 3 and 4 pay out only when the collider is tagged Player.
+		// Types 3, 4 and 5 pay out only when the collider is tagged Player.
 		if (bloksoort == 3){
 			if(speler.tag == "Player")
 			{
@@ -103,7 +103,7 @@ public class brickTrigger : MonoBehaviour {
 			speler.GetComponent<Bullets>().i = speler.GetComponent<Bullets>().i + 1;
 			}
 		}
-		if (bloksoort == 5){
+		if (bloksoort == 5 && speler.tag == "Player"){
 				Destroy(transform.gameObject);
 			
 			HartSound();

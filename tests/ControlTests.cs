@@ -20,6 +20,15 @@ public class ControlTests : GameTest
         return script;
     }
 
+    /// <summary>Drops the player near the ground's left edge with the left pad held, and runs until it walks off.</summary>
+    void LandAndRunOffTheLedge()
+    {
+        Find("Player").transform.position = new Vector3(-10, 3, 0);
+        Play("hold LeftPad", "frames 20");
+        Assert.True(Get<CharacterController>("Player").isGrounded);
+        while (Get<CharacterController>("Player").isGrounded) Play("frames 1");
+    }
+
     [Fact]
     public void PadsAreSizedToTheScreenAndHeldByATouchThatBeginsInside()
     {
@@ -52,6 +61,9 @@ public class ControlTests : GameTest
         Play("frames 120");
         Assert.Equal(0.5f, At("Player").y);
         Assert.True(Get<CharacterController>("Player").isGrounded);
+        Play("release JumpPad");
+        LandAndRunOffTheLedge();
+        Assert.True(Get<SidescrollControl>("Player").velocity.y > -5);
     }
 
     [Fact]
@@ -71,6 +83,9 @@ public class ControlTests : GameTest
         Assert.InRange(top, 10, 30);
         Assert.Equal(0.5f, At("Player").y);
         Assert.DoesNotContain("hello", printed);
+        Find("Player").transform.position = new Vector3(0, 40, 0);
+        Play("frames 20");
+        Assert.True(Get<SidescrollControl2>("Player").velocity.y < -25);
     }
 
     [Fact]
@@ -85,6 +100,9 @@ public class ControlTests : GameTest
         Play("hold JumpPad", "frames 10");
         Assert.True(At("Player").y > 3);
         Assert.Equal(2, Get<AnimateTexture>("PlayerSprite").rowNumber);
+        Play("release JumpPad", "frames 90");
+        LandAndRunOffTheLedge();
+        Assert.True(Get<Reserve>("Player").velocity.y > -5);
     }
 
     [Fact]

@@ -27,11 +27,11 @@ public class LevelTests : GameTest
     }
 
     [Fact]
-    public void HeartsStopAtThreeShieldsAndCoinsPayOnlyThePlayer()
+    public void HeartsStopAtThreeShieldsAndPickupsPayOnlyThePlayer()
     {
         Load("level11");
         Lives.Shields = 3;
-        Play("enter Heart", "enter Coin EnemyBody");
+        Play("enter Heart EnemyBody", "enter Heart", "enter Coin EnemyBody");
         Assert.Equal(3, Lives.Shields);
         Assert.Equal(450, Points);
         Assert.NotNull(GameObject.Find("Coin"));
@@ -194,6 +194,7 @@ public class LevelTests : GameTest
         Assert.Null(GameObject.Find("CheckPoint"));
         Play("enter BossDoor");
         Assert.Null(GameObject.Find("BossDoor"));
+        Assert.Equal(At("DoorBoss.spawnPoint").x, At("Player").x);
         Load("level11");
         Assert.Equal(At("SidescrollControl.spawnPoint").x, At("Player").x);
     }

@@ -12,6 +12,8 @@ public class MenuTests : GameTest
         Play("tap MainMenuTouch.PlayButton", "frames 90");
         Assert.Equal(2, Menu.counter);
         Assert.Equal(20, At("Main Camera").x, 1);
+        // Audio1 has no collider: a tap there hits no button and loads nothing.
+        Assert.DoesNotContain("load:", Play("tap Audio1"));
         Play("swipe -400", "frames 1");
         Assert.Equal(3, Menu.counter);
         Load("MainMenu");
