@@ -34,8 +34,8 @@ public class Enemy : MonoBehaviour {
 		if(!(transform.position.y>=-15)) Destroy(gameObject);
 	}
 	public void OnTriggerEnter(Collider other) {
-		// A stomped enemy no longer hurts the player.
-		if(stomp==false){
+		// A stomped enemy, pending or sinking, no longer hurts the player.
+		if(stomp==false && fall==false){
 		if(other.gameObject.tag=="Player"){
 			// Example: with 1 shield, a hit leaves 0 and the player blinks. The next hit leaves -1
 			// and the player dies in that same contact.

@@ -71,8 +71,8 @@ public class Enemy2 : MonoBehaviour
 	}
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		// A stunned enemy (counter 1) or a pending stomp does not hurt the player.
-		if (!stomp && other.gameObject.tag == "Player" && counter != 1)
+		// A stunned enemy (counter 1), a pending stomp or a sinking enemy does not hurt the player.
+		if (!stomp && !fall && other.gameObject.tag == "Player" && counter != 1)
 		{
 			if (((Lives)Player.GetComponent(typeof(Lives))).Shields >= 0)
 			{

@@ -220,13 +220,13 @@ public class LevelAdvance : MonoBehaviour
 
     void OnTriggerEnter(Collider other)
     {
-        if (other.tag == "Player")
+        // Only the first player entry counts: End stays set, so the time is tallied once and the
+        // level music object, destroyed here, is not destroyed again.
+        if (other.tag == "Player" && !End)
         {
             // The timer is cut to whole seconds; a remaining time of 12.8 gives 12 points.
             timeRemain = (int)Tijd.GetComponent<Timer>().timer;
             AudioSource.PlayClipAtPoint(VoiceClip, transform.position);
-            // The level music object is destroyed, so this branch can run only once. A second
-            // player entry would fail here.
             Destroy(LevelAudio.gameObject);
 
             pause = true;

@@ -334,12 +334,12 @@ public class MainMenuTouch : MonoBehaviour
             }
             else if (hit.collider.transform == Level11)
             {
-                // The first ever press of the first level loads a starter variant and sets the
-                // flag. Every later press loads the normal level.
+                // Until the starter variant has been loaded, a press of the first level picks it;
+                // the tap test below sets the flag when it loads it. After that a press loads the
+                // normal level.
                 if (PlayerPrefs.GetInt("FirstStart") == 0)
                 {
                     levelNaam = "level11Starter"; canLoad = true;
-                    PlayerPrefs.SetInt("FirstStart", 1);
                 }
                 else if (PlayerPrefs.GetInt("FirstStart") == 1)
                 {
@@ -625,6 +625,7 @@ public class MainMenuTouch : MonoBehaviour
                     // touch release. A drag that ends far from where it started therefore never
                     // loads a level.
                     Application.LoadLevel(""+levelNaam);
+                    if (levelNaam == "level11Starter") PlayerPrefs.SetInt("FirstStart", 1);
                     wait = true;
                 }
                 // && binds tighter than ||, so a page turns on either a long drag (scaled distance

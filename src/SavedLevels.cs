@@ -302,7 +302,7 @@ if (PlayerPrefs.GetInt("Level76")==1 && Level77Live == On){Destroy(Level77.gameO
 
 // The last world has no next world to open. Finishing "Level77" only removes its picture and sets
 // "World7".
-if (PlayerPrefs.GetInt("Level77")==1 && Bonus1Live == On){Destroy(Level77Picture.gameObject);PlayerPrefs.SetInt ("World7", 1);}
+if (PlayerPrefs.GetInt("Level77")==1 && Level77LivePicture == On){Destroy(Level77Picture.gameObject);PlayerPrefs.SetInt ("World7", 1);}
 
 // All 49 names from Level01 to Level049 must hold exactly 3 stars. Level043 to Level049 are read
 // only here, never by a world gate. One level with 2 stars keeps every Bonus flag true.
