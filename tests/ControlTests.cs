@@ -26,7 +26,8 @@ public class ControlTests : GameTest
         Find("Player").transform.position = new Vector3(-10, 3, 0);
         Play("hold LeftPad", "frames 20");
         Assert.True(Get<CharacterController>("Player").isGrounded);
-        while (Get<CharacterController>("Player").isGrounded) Play("frames 1");
+        for (int i = 0; i < 60 && Get<CharacterController>("Player").isGrounded; i++) Play("frames 1");
+        Assert.False(Get<CharacterController>("Player").isGrounded);
     }
 
     [Fact]
