@@ -56,7 +56,6 @@ public class Reserve : MonoBehaviour
 
     public virtual void Update()
     {
-        var canDo = true;
         var dir = Vector3.zero;
 
         if (rightTouchPad.IsFingerDown()) dir = Vector3.right * forwardSpeed * snelheid;
@@ -88,7 +87,7 @@ public class Reserve : MonoBehaviour
             // This is the variable-height jump. While the pad is held and a jump started,
             // velocity.y is reset to jumpSpeed for airborne frames 1 to 9. The limit counts
             // frames, not seconds.
-            if (jumpTouchPad.IsFingerDown() && counter < 10 && jump == canDo) velocity.y = jumpSpeed;
+            if (jumpTouchPad.IsFingerDown() && counter < 10 && jump) velocity.y = jumpSpeed;
             // With Unity's default gravity of -9.81 and gravity 10, that is about -98 per second,
             // or about -1.6 per frame at 60 fps.
             velocity.y = velocity.y + Physics.gravity.y * gravity * Time.deltaTime;
@@ -186,7 +185,7 @@ public class Reserve : MonoBehaviour
 
         // A block hit ends the rise. Zeroing jumpSpeed also keeps the hold boost above from
         // restarting it until landing restores jumpSpeedBackup.
-        if (blokhit == canDo)
+        if (blokhit)
         {
             velocity.y = 0;
             jumpSpeed = 0;

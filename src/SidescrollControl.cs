@@ -47,57 +47,44 @@ public class SidescrollControl : MonoBehaviour {
         base.enabled = false;
     }
     public virtual void Update() {
-        bool trueValue = true;
         // Each pad has two graphics: z 300 hides one, a nearer z shows it. The idle graphic shows
         // only while its pad is up and no pause, level-end pause or death flag is set. The pressed
         // graphic shows only while the pad is down and none is set, so both hide in those states.
-        if ((this.jumpTouchPad.IsFingerDown() == true || ((PauseMenu)((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu))))).pause == true || ((LevelAdvance)((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance))))).pause == true || ((DieMenu)((DieMenu)(this.Player.GetComponent(typeof(DieMenu))))).die == true)) {
+        if ((this.jumpTouchPad.IsFingerDown() == true || ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == true || ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == true || ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == true)) {
             int depth = 300;
             Vector3 pos = this.Jumper2.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Jumper2.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Jumper2.transform.position = pos;
         }
         else {
             int depth = -50;
             Vector3 pos = this.Jumper2.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Jumper2.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Jumper2.transform.position = pos;
         }
-        if ((this.jumpTouchPad.IsFingerDown() == true && ((PauseMenu)((PauseMenu)(((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu))))))).pause == false && ((LevelAdvance)((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance))))).pause == false && ((DieMenu)((DieMenu)(this.Player.GetComponent(typeof(DieMenu))))).die == false)) {
+        if ((this.jumpTouchPad.IsFingerDown() == true && ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == false && ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == false && ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == false)) {
             int depth = -50;
             Vector3 pos = this.Jumper.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Jumper.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Jumper.transform.position = pos;
         }
         else {
             int depth = 300;
             Vector3 pos = this.Jumper.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Jumper.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Jumper.transform.position = pos;
         }
-        if ((this.rightTouchPad.IsFingerDown() == true || ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == trueValue || ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == trueValue || ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == trueValue)) {
+        if ((this.rightTouchPad.IsFingerDown() == true || ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause || ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause || ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die)) {
             int depth = 300;
             Vector3 pos = this.Righter2.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Righter2.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Righter2.transform.position = pos;
         }
         else {
             int depth = -15;
             Vector3 pos = this.Righter2.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Righter2.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Righter2.transform.position = pos;
         }
         // Movement is set only while a side pad counts as pressed. Otherwise it keeps last frame's
         // displacement, which is scaled by deltaTime again below, so it shrinks quickly instead of
@@ -107,52 +94,40 @@ public class SidescrollControl : MonoBehaviour {
             movement = Vector3.right * forwardSpeed*snelheid;
             int depth = -15;
             Vector3 pos = this.Righter.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Righter.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Righter.transform.position = pos;
         }
         else {
             int depth = 300;
             Vector3 pos = this.Righter.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Righter.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Righter.transform.position = pos;
         }
-        if ((this.leftTouchPad.IsFingerDown() == true || ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == trueValue || ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == trueValue || ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == trueValue)) {
+        if ((this.leftTouchPad.IsFingerDown() == true || ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause || ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause || ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die)) {
             int depth = 300;
             Vector3 pos = this.Lefter2.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Lefter2.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Lefter2.transform.position = pos;
         }
         else {
             int depth = -15;
             Vector3 pos = this.Lefter2.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Lefter2.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Lefter2.transform.position = pos;
         }
         // Checked after the right pad, so with both held the left value overwrites the right one.
         if ((this.leftTouchPad.IsFingerDown() == true && ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == false && ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == false && ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == false)) {
             movement = Vector3.right * backwardSpeed*-snelheid;
             int depth = -15;
             Vector3 pos = this.Lefter.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Lefter.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Lefter.transform.position = pos;
         }
         else {
             int depth = 300;
             Vector3 pos = this.Lefter.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Lefter.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Lefter.transform.position = pos;
         }
         // isGrounded here reflects the previous frame's Move. Landing restores jumpSpeed, which a
         // head hit zeroes.
@@ -178,7 +153,7 @@ public class SidescrollControl : MonoBehaviour {
             this.counter += Time.deltaTime;
             // Holding the pad keeps vertical speed at jumpSpeed for up to 0.27 s of air time, only
             // for a jump started from the pad, not a walk off a ledge.
-            if (this.jumpTouchPad.IsFingerDown() && !(this.counter >= 0.27F) && this.jump == trueValue) {
+            if (this.jumpTouchPad.IsFingerDown() && this.counter < 0.27F && this.jump) {
                 this.velocity.y = this.jumpSpeed;
             }
             // With the default Physics.gravity of -9.81 and gravity 10, vertical speed drops by

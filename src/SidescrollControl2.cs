@@ -43,104 +43,79 @@ public class SidescrollControl2 : MonoBehaviour {
         base.enabled = false;
     }
     public virtual void Update() {
-        bool trueValue = true;
-        if ((this.jumpTouchPad.IsFingerDown() == true || ((PauseMenu)((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu))))).pause == true || ((LevelAdvance)((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance))))).pause == true || ((DieMenu)((DieMenu)(this.Player.GetComponent(typeof(DieMenu))))).die == true)) {
+        if ((this.jumpTouchPad.IsFingerDown() == true || ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == true || ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == true || ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == true)) {
             int depth = 300;
             Vector3 pos = this.Jumper2.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Jumper2.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Jumper2.transform.position = pos;
         }
         else {
             int depth = -50;
             Vector3 pos = this.Jumper2.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Jumper2.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Jumper2.transform.position = pos;
         }
-        if ((this.jumpTouchPad.IsFingerDown() == true && ((PauseMenu)((PauseMenu)(((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu))))))).pause == false && ((LevelAdvance)((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance))))).pause == false && ((DieMenu)((DieMenu)(this.Player.GetComponent(typeof(DieMenu))))).die == false)) {
+        if ((this.jumpTouchPad.IsFingerDown() == true && ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == false && ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == false && ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == false)) {
             int depth = -50;
             Vector3 pos = this.Jumper.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Jumper.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Jumper.transform.position = pos;
         }
         else {
             int depth = 300;
             Vector3 pos = this.Jumper.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Jumper.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Jumper.transform.position = pos;
         }
-        if ((this.rightTouchPad.IsFingerDown() == true || ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == trueValue || ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == trueValue || ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == trueValue)) {
+        if ((this.rightTouchPad.IsFingerDown() == true || ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause || ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause || ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die)) {
             int depth = 300;
             Vector3 pos = this.Righter2.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Righter2.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Righter2.transform.position = pos;
         }
         else {
             int depth = -15;
             Vector3 pos = this.Righter2.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Righter2.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Righter2.transform.position = pos;
         }
         if ((this.rightTouchPad.IsFingerDown() == true && ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == false && ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == false && ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == false)) {
             movement = Vector3.right * forwardSpeed*snelheid;
             int depth = -15;
             Vector3 pos = this.Righter.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Righter.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Righter.transform.position = pos;
         }
         else {
             int depth = 300;
             Vector3 pos = this.Righter.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Righter.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Righter.transform.position = pos;
         }
-        if ((this.leftTouchPad.IsFingerDown() == true || ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == trueValue || ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == trueValue || ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == trueValue)) {
+        if ((this.leftTouchPad.IsFingerDown() == true || ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause || ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause || ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die)) {
             int depth = 300;
             Vector3 pos = this.Lefter2.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Lefter2.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Lefter2.transform.position = pos;
         }
         else {
             int depth = -15;
             Vector3 pos = this.Lefter2.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Lefter2.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Lefter2.transform.position = pos;
         }
         if ((this.leftTouchPad.IsFingerDown() == true && ((PauseMenu)(this.Player.GetComponent(typeof(PauseMenu)))).pause == false && ((LevelAdvance)(this.Player2.GetComponent(typeof(LevelAdvance)))).pause == false && ((DieMenu)(this.Player.GetComponent(typeof(DieMenu)))).die == false)) {
             movement = Vector3.right * backwardSpeed*-snelheid;
             int depth = -15;
             Vector3 pos = this.Lefter.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Lefter.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Lefter.transform.position = pos;
         }
         else {
             int depth = 300;
             Vector3 pos = this.Lefter.transform.position;
-            float newZ;
-            pos.z = newZ = depth;
-            Vector3 newPos;
-            this.Lefter.transform.position = newPos = pos;
+            pos.z = depth;
+            this.Lefter.transform.position = pos;
         }
         if (this.character.isGrounded) {
             this.counter = 0;
@@ -160,14 +135,13 @@ public class SidescrollControl2 : MonoBehaviour {
         }
         else {
             this.counter += Time.deltaTime;
-            if (this.jumpTouchPad.IsFingerDown() && !(this.counter >= 0.27F) && this.jump == trueValue) {
+            if (this.jumpTouchPad.IsFingerDown() && this.counter < 0.27F && this.jump) {
                 this.velocity.y = this.jumpSpeed;
             }
             // Same scaling as SidescrollControl: about -98 per second with the default
             // Physics.gravity.
             this.velocity.y += Physics.gravity.y * this.gravity * Time.deltaTime;
             this.canJump = false;
-            GameObject gameController = GameObject.FindGameObjectWithTag("GameController");
         }
         // Zeroed jumpSpeed comes back on landing.
         if (this.blokhit) {
@@ -183,7 +157,6 @@ public class SidescrollControl2 : MonoBehaviour {
         // starts the fall from rest.
         if (this.character.isGrounded)
             this.velocity = Vector3.zero;
-        GameObject gc = GameObject.FindGameObjectWithTag("GameController");
     }
     public virtual void JumperSound(){
         AudioSource.PlayClipAtPoint(this.VoiceClip, this.transform.position);
