@@ -270,7 +270,6 @@ public class LevelAdvance : MonoBehaviour
 
     void OnGUI()
     {
-        bool e = true;
 
         float rx = Screen.width / native_width;
         float ry = Screen.height / native_height;
@@ -278,7 +277,7 @@ public class LevelAdvance : MonoBehaviour
         // both factors are 0.5, so the label at x=475 draws at x=237.5.
         GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(rx, ry, 1));
 
-        if (End == e)
+        if (End)
         {
             // One point is moved from the remaining time to the score on each OnGUI call, and
             // OnGUI can run several times per frame, so the tally speed depends on event count,
@@ -295,7 +294,7 @@ public class LevelAdvance : MonoBehaviour
             if (wait == false)
             {
                 GUI.Label(new Rect(475, 200, 50, 20), "" + timeRemain.ToString("0"), style);
-                GUI.Label(new Rect(400, 750, 50, 20), "" + (int)(Player.GetComponent<PointsAndStars>().Points), style2);
+                GUI.Label(new Rect(400, 750, 50, 20), "" + Player.GetComponent<PointsAndStars>().Points, style2);
             }
         }  
     }

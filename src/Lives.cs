@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -63,11 +62,10 @@ public class Lives : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isTrue = true;
 		timer -= Time.deltaTime;
 		// Runs every frame while death stays true; oneTime makes the life loss and save happen
 		// only once per death, so clearing death without clearing oneTime blocks later deaths.
-		if (l > 0 && death == isTrue)
+		if (l > 0 && death)
 		{
 			if (!oneTime)
 			{
@@ -97,13 +95,13 @@ public class Lives : MonoBehaviour
 			PlayerPrefs.SetInt("previous2", 0);
 			PlayerPrefs.SetInt("previous3", 0);
 			// Star keys are per level, so only this Level's stars are cleared.
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("Star1", Level), 0);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("Star2", Level), 0);
-			PlayerPrefs.SetInt(RuntimeServices.op_Addition("Star3", Level), 0);
+			PlayerPrefs.SetInt("Star1" + Level, 0);
+			PlayerPrefs.SetInt("Star2" + Level, 0);
+			PlayerPrefs.SetInt("Star3" + Level, 0);
 			PlayerPrefs.SetInt("spawnPoint", 0);
 			PlayerPrefs.SetInt("Life2", 3);
 			PlayerPrefs.SetInt("Start", 1);
-			GameOver = isTrue;
+			GameOver = true;
 		}
 	}
 
@@ -111,14 +109,14 @@ public class Lives : MonoBehaviour
 	{
 		// The HUD is laid out for 2048x1536; on a 1024x768 screen both scales are 0.5, so the
 		// lives label at x=165 lands at 82.5.
-		float scaleX = (float)Screen.width / native_width;
-		float scaleY = (float)Screen.height / native_height;
+		float scaleX = Screen.width / native_width;
+		float scaleY = Screen.height / native_height;
 		GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(scaleX, scaleY, 1f));
 		// Labels are hidden while the pause, level-advance or death menus are showing.
 		if (!((PauseMenu)PauseKnop.GetComponent(typeof(PauseMenu))).pause && !((LevelAdvance)EndGame.GetComponent(typeof(LevelAdvance))).pause && !((DieMenu)PauseKnop.GetComponent(typeof(DieMenu))).die)
 		{
-			GUI.Label(new Rect(165f, 60f, 50f, 20f), RuntimeServices.op_Addition("x", l), style);
-			GUI.Label(new Rect(480f, 165f, 50f, 20f), RuntimeServices.op_Addition(RuntimeServices.op_Addition(string.Empty, Shields), "/3"), style);
+			GUI.Label(new Rect(165f, 60f, 50f, 20f), "x" + l, style);
+			GUI.Label(new Rect(480f, 165f, 50f, 20f), Shields + "/3", style);
 		}
 	}
 
@@ -155,9 +153,5 @@ public class Lives : MonoBehaviour
 	public virtual void resetKnip()
 	{
 		PlayerChild.GetComponent<Renderer>().material.color = Color.white;
-	}
-
-	public virtual void Main()
-	{
 	}
 }

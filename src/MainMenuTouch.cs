@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class MainMenuTouch : MonoBehaviour
@@ -126,8 +125,6 @@ public class MainMenuTouch : MonoBehaviour
 	
 	public virtual void Update()
 	{
-        // lk is always true. Comparisons with it are plain truth tests.
-        bool lk = true;
     
     
         // Escape opens the exit panel only when neither the settings nor the shop panel is open.
@@ -142,7 +139,7 @@ public class MainMenuTouch : MonoBehaviour
             ExitMenu.position = pos;
         }
     
-        if (MenuShow == lk && Input.GetKeyDown(KeyCode.Escape))
+        if (MenuShow && Input.GetKeyDown(KeyCode.Escape))
         {
             Vector3 pos = SetMenu.position;
             pos.x = transform.position.x;
@@ -155,7 +152,7 @@ public class MainMenuTouch : MonoBehaviour
             MenuShow = false;
         }
     
-        if (ShopShow == lk && Input.GetKeyDown(KeyCode.Escape))
+        if (ShopShow && Input.GetKeyDown(KeyCode.Escape))
         {
             Vector3 pos = ShopMenu.position;
             pos.x = transform.position.x;
@@ -619,7 +616,7 @@ public class MainMenuTouch : MonoBehaviour
                 // A release counts as a tap only if the finger stayed within 1/50 of the screen on
                 // each axis. For example, 1080/50 gives 21 px with integer division. Loading also
                 // requires that a level collider was hit and that play is not pending.
-                if (xDiff < (Screen.width/50) && yDiff < (Screen.height/50) && canLoad == lk && play == false)
+                if (xDiff < (Screen.width/50) && yDiff < (Screen.height/50) && canLoad && play == false)
                 {
                     // The level is chosen on mouse down by the raycast but only loaded here on
                     // touch release. A drag that ends far from where it started therefore never
@@ -667,7 +664,7 @@ public class MainMenuTouch : MonoBehaviour
         // page blocks, so the counter == 2 block clears play in the same frame, and this fires
         // only once per press. canLoad is cleared too, so a later tap that hits no level cannot
         // load an empty level name.
-        if (canLoad == lk && aanraak == false && play == lk)
+        if (canLoad && aanraak == false && play)
         {
             counter = 2;
             canLoad = false;
@@ -731,7 +728,7 @@ public class MainMenuTouch : MonoBehaviour
     
         // After a load has been started, the loading panel is kept over the view every frame,
         // because the view may still be easing.
-        if (wait == lk)
+        if (wait)
         {
             Vector3 pos = LoadMenu.position;
             pos.x = transform.position.x;

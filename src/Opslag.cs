@@ -116,7 +116,6 @@ public class Opslag : MonoBehaviour {
 	void Update () {
 	
 
-		bool True = true;
 		
 		
 		//***CAMERA***
@@ -457,7 +456,7 @@ public class Opslag : MonoBehaviour {
 		}
 		
 		// Copies x and y separately so LoadMenu keeps its own z.
-		if (wait == True){
+		if (wait){
 		float X = transform.position.x;
 		Vector3 temp = LoadMenu.transform.position;
         temp.x = X;

@@ -23,7 +23,6 @@ public class PlatformMover : MonoBehaviour {
 	
 	public virtual void FixedUpdate()
 	{
-		bool ca = true;
 		if (Vert)
 		{
 			// The max flag only flips at either end, so between the ends the platform keeps its
@@ -51,13 +50,13 @@ public class PlatformMover : MonoBehaviour {
 		{
 			transform.position = transform.position = new Vector3(transform.position.x + step, transform.position.y, transform.position.z);
 			// An enemy's mirrored scale faces it toward +x, and X is restored when it heads back.
-			if (this.Enemy == ca)
+			if (this.Enemy)
 				transform.localScale = new Vector3(-X, transform.localScale.y, transform.localScale.z);
 		}
 		else
 		{
 			transform.position = transform.position = new Vector3(transform.position.x - step, transform.position.y, transform.position.z);
-			if (this.Enemy == ca)
+			if (this.Enemy)
 				transform.localScale = new Vector3(X, transform.localScale.y, transform.localScale.z);
 		}
 	}

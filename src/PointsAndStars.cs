@@ -1,5 +1,4 @@
 using UnityEngine;
-using Boo.Lang;
 
 [System.Serializable]
 public class PointsAndStars : MonoBehaviour {
@@ -52,6 +51,6 @@ public class PointsAndStars : MonoBehaviour {
 	
 	    GUI.matrix = Matrix4x4.TRS (new Vector3(0,0,0), Quaternion.identity, new Vector3 (rx, ry, 1));
 		if (!((PauseMenu)PauseKnop.GetComponent(typeof(PauseMenu))).pause && !((LevelAdvance)EndGame.GetComponent(typeof(LevelAdvance))).pause && !((DieMenu)PauseKnop.GetComponent(typeof(DieMenu))).die)
-		GUI.Label(new Rect(1100, 60, 50, 20), ((string)(string.Empty + Points)), style);
+		GUI.Label(new Rect(1100, 60, 50, 20), string.Empty + Points, style);
 	}
 }
