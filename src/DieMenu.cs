@@ -270,13 +270,13 @@ public class DieMenu : MonoBehaviour {
 		k.transform.position=new Vector3(this.transform.position.x, k.transform.position.y, k.transform.position.z);
 		k.transform.position=new Vector3(k.transform.position.x, Mathf.SmoothDamp(k.transform.position.y, this.transform.position.y, ref velocity, smoothTime), k.transform.position.z);
 		// The game pauses once k's y is below 8.1.
-		if(!(k.transform.position.y>=8.1f)) Time.timeScale=0;	
+		if(k.transform.position.y<8.1f) Time.timeScale=0;	
 		}
 		if(die==false){
 		k.transform.position=new Vector3(this.transform.position.x, k.transform.position.y, k.transform.position.z);
 		k.transform.position=new Vector3(k.transform.position.x, Mathf.SmoothDamp(k.transform.position.y, this.transform.position.y+30, ref velocity, smoothTime), k.transform.position.z);
 		// When alive, timeScale goes back to TS once k's y is below 8.1.
-		if(!(k.transform.position.y>=8.1f)) Time.timeScale=TS;	
+		if(k.transform.position.y<8.1f) Time.timeScale=TS;	
 		}
 		if(wait==true){
 		// LoadMenu is pinned over the view every frame while a scene load is pending.

@@ -31,7 +31,7 @@ public class Enemy : MonoBehaviour {
 			transform.position=new Vector3(transform.position.x, transform.position.y-0.05f, transform.position.z);
 		}
 		
-		if(!(transform.position.y>=-15)) Destroy(gameObject);
+		if(transform.position.y<-15) Destroy(gameObject);
 	}
 	public void OnTriggerEnter(Collider other) {
 		// A stomped enemy, pending or sinking, no longer hurts the player.

@@ -29,29 +29,21 @@ public class Enemy2 : MonoBehaviour
 		{
 			gameObject.renderer.material.mainTexture = (Texture)Resources.Load("Armadillo");
 		}
-		float x;
-		Vector3 vector;
-		float x2;
-		Vector3 vector2;
-		float x3;
-		Vector3 vector3;
 		// Second stomp: pushed to z 4 and height halved every frame while counter stays 2. It
 		// sinks 0.05 per frame and is destroyed below y -15.
 		if (counter == 2)
 		{
 			fall = true;
-			x = 4;
-			vector = transform.position;
-			vector.z = x;
-			transform.position = vector;
-			x2 = transform.localScale.y / 2;
-			vector2 = transform.localScale;
-			vector2.y = x2;
-			transform.localScale = vector2;
+			Vector3 position = transform.position;
+			position.z = 4;
+			transform.position = position;
+			Vector3 scale = transform.localScale;
+			scale.y = transform.localScale.y / 2;
+			transform.localScale = scale;
 		}
 		// Runs only 5 to 6 seconds after stompTime: the enemy moves again and recovers. Before any
 		// stomp, stompTime is 0, so this window is timed from Time.time 0.
-		if (!(Time.time - stompTime <= 5) && !(Time.time - stompTime >= 6))
+		if (Time.time - stompTime > 5 && Time.time - stompTime < 6)
 		{
 			((PlatformMover)gameObject.GetComponent(typeof(PlatformMover))).step = 0.03f;
 			gameObject.renderer.material.mainTexture = (Texture)Resources.Load("Armadillo2");
@@ -59,12 +51,11 @@ public class Enemy2 : MonoBehaviour
 		}
 		if (fall)
 		{
-			x3 = transform.position.y - 0.05f;
-			vector3 = transform.position;
-			vector3.y = x3;
-			transform.position = vector3;
+			Vector3 position = transform.position;
+			position.y = transform.position.y - 0.05f;
+			transform.position = position;
 		}
-		if (!(transform.position.y >= -15))
+		if (transform.position.y < -15)
 		{
 			Object.Destroy(gameObject);
 		}
@@ -95,8 +86,5 @@ public class Enemy2 : MonoBehaviour
 	public virtual void HitSound()
 	{
 		AudioSource.PlayClipAtPoint(VoiceClip, transform.position);
-	}
-	public virtual void Main()
-	{
 	}
 }

@@ -12,7 +12,7 @@ public class FPSInputController : MonoBehaviour
 	public virtual void Update()
 	{
 		Vector3 vector = new Vector3(Input.GetAxis("Horizontal"), 0, 0);
-		if (!(vector == Vector3.zero))
+		if (vector != Vector3.zero)
 		{
 			// Scales by the squared length, capped at 1, so small tilts move more finely: axis 0.5
 			// gives 0.25.
@@ -24,8 +24,5 @@ public class FPSInputController : MonoBehaviour
 		}
 		motor.inputMoveDirection = transform.rotation * vector;
 		motor.inputJump = Input.GetButton("Jump");
-	}
-	public virtual void Main()
-	{
 	}
 }

@@ -46,20 +46,20 @@ public class StarCounter : MonoBehaviour {
 
 
 				// Stars appear one per second: first after 1 s, second after 2 s, third after 3 s.
-				if ((Stars > 0) && !(Time.time - startCountTime <= 1)) {
+				if ((Stars > 0) && Time.time - startCountTime > 1) {
 					Vector3 position1 = Image1.transform.position;
 					position1.z = -25;
 					Image1.transform.position = position1;
 					
 				}
 
-				if ((Stars > 1) && !(Time.time - startCountTime <= 2)) {
+				if ((Stars > 1) && Time.time - startCountTime > 2) {
 					Vector3 position2 = Image2.transform.position;
 					position2.z = -25;
 					Image2.transform.position = position2;
 				}
 
-				if ((Stars > 2) && !(Time.time - startCountTime <= 3)) {
+				if ((Stars > 2) && Time.time - startCountTime > 3) {
 					Vector3 position3 = Image3.transform.position;
 					position3.z = -25;
 					Image3.transform.position = position3;
