@@ -15,6 +15,4 @@ public class ScreenAdjust : MonoBehaviour {
     this.factor2 = this.Y / this.X / 0.75F;
     this.transform.localScale = new Vector3(this.transform.localScale.x * this.factor1, this.transform.localScale.y, this.transform.localScale.z);
   }
-  public virtual void Main(){
-  }
 }

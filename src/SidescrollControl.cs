@@ -274,6 +274,4 @@ public class SidescrollControl : MonoBehaviour {
         // not tied to this object.
         AudioSource.PlayClipAtPoint(this.VoiceClip, this.transform.position);
     }
-    public virtual void Main(){
-    }
 }

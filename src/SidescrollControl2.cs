@@ -161,6 +161,4 @@ public class SidescrollControl2 : MonoBehaviour {
     public virtual void JumperSound(){
         AudioSource.PlayClipAtPoint(this.VoiceClip, this.transform.position);
     }
-    public virtual void Main(){
-    }
 }

@@ -27,6 +27,4 @@ public class SmoothFollow2 : MonoBehaviour {
     }
     public virtual void LateUpdate(){
     }
-    public virtual void Main(){
-    }
 }
