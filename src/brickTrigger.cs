@@ -16,29 +16,29 @@ public class brickTrigger : MonoBehaviour {
 	/// </summary>
 	void OnTriggerEnter(Collider speler)
 	{
-		GameObject lvl11 = GameObject.FindGameObjectWithTag("Player");
+		GameObject player = GameObject.FindGameObjectWithTag("Player");
 
 		
 		// Types 1 and 2 react to any collider, not only one tagged Player.
 		if (bloksoort == 1){
-		lvl11.GetComponent<SidescrollControl>().blokhit = true;
+		player.GetComponent<SidescrollControl>().blokhit = true;
 		// Four pieces spawn 0.2 units diagonally from the centre and 30 units toward negative z.
-		Transform lvlBB = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x+0.2f,gameObject.transform.position.y+0.2f,gameObject.transform.position.z - 30), Quaternion.identity);
-		Transform lvlBBB = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x-0.2f,gameObject.transform.position.y-0.2f,gameObject.transform.position.z - 30), Quaternion.identity);
-		Transform lvl12 = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x-0.2f,gameObject.transform.position.y+0.2f,gameObject.transform.position.z - 30), Quaternion.identity);
-		Transform lvl13 = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x+0.2f,gameObject.transform.position.y-0.2f,gameObject.transform.position.z - 30), Quaternion.identity);	
+		Transform brick1 = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x+0.2f,gameObject.transform.position.y+0.2f,gameObject.transform.position.z - 30), Quaternion.identity);
+		Transform brick2 = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x-0.2f,gameObject.transform.position.y-0.2f,gameObject.transform.position.z - 30), Quaternion.identity);
+		Transform brick3 = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x-0.2f,gameObject.transform.position.y+0.2f,gameObject.transform.position.z - 30), Quaternion.identity);
+		Transform brick4 = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x+0.2f,gameObject.transform.position.y-0.2f,gameObject.transform.position.z - 30), Quaternion.identity);	
 		
 		// Both pushes are added in the same step, so each piece gets a net force of 650 - 300 =
 		// 350 along transform.up.
-		lvlBB.rigidbody.AddForce(transform.up *650);
-		lvlBBB.rigidbody.AddForce(transform.up *650);
-		lvl12.rigidbody.AddForce(transform.up *650);
-		lvl13.rigidbody.AddForce(transform.up *650);
+		brick1.rigidbody.AddForce(transform.up *650);
+		brick2.rigidbody.AddForce(transform.up *650);
+		brick3.rigidbody.AddForce(transform.up *650);
+		brick4.rigidbody.AddForce(transform.up *650);
 		
-		lvlBB.rigidbody.AddForce(transform.up *-300);
-		lvlBBB.rigidbody.AddForce(transform.up *-300);
-		lvl12.rigidbody.AddForce(transform.up *-300);
-		lvl13.rigidbody.AddForce(transform.up *-300);
+		brick1.rigidbody.AddForce(transform.up *-300);
+		brick2.rigidbody.AddForce(transform.up *-300);
+		brick3.rigidbody.AddForce(transform.up *-300);
+		brick4.rigidbody.AddForce(transform.up *-300);
 		
 		
 		BrickBreak();
@@ -52,21 +52,21 @@ public class brickTrigger : MonoBehaviour {
 		
 		
 		if (bloksoort == 2){
-		lvl11.GetComponent<SidescrollControl>().blokhit = true;
-		Transform lvlB = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x+0.2f,gameObject.transform.position.y+0.2f,gameObject.transform.position.z - 30), Quaternion.identity);
-		Transform lvlBBa = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x-0.2f,gameObject.transform.position.y-0.2f,gameObject.transform.position.z - 30), Quaternion.identity);
-		Transform lvl = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x-0.2f,gameObject.transform.position.y+0.2f,gameObject.transform.position.z - 30), Quaternion.identity);
-		Transform lvl1a = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x+0.2f,gameObject.transform.position.y-0.2f,gameObject.transform.position.z - 30), Quaternion.identity);	
+		player.GetComponent<SidescrollControl>().blokhit = true;
+		Transform brick1 = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x+0.2f,gameObject.transform.position.y+0.2f,gameObject.transform.position.z - 30), Quaternion.identity);
+		Transform brick2 = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x-0.2f,gameObject.transform.position.y-0.2f,gameObject.transform.position.z - 30), Quaternion.identity);
+		Transform brick3 = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x-0.2f,gameObject.transform.position.y+0.2f,gameObject.transform.position.z - 30), Quaternion.identity);
+		Transform brick4 = (Transform)Instantiate(BrickPiece, new Vector3(gameObject.transform.position.x+0.2f,gameObject.transform.position.y-0.2f,gameObject.transform.position.z - 30), Quaternion.identity);	
 		
-		lvlB.rigidbody.AddForce(transform.up *650);
-		lvlBBa.rigidbody.AddForce(transform.up *650);
-		lvl.rigidbody.AddForce(transform.up *650);
-		lvl1a.rigidbody.AddForce(transform.up *650);
+		brick1.rigidbody.AddForce(transform.up *650);
+		brick2.rigidbody.AddForce(transform.up *650);
+		brick3.rigidbody.AddForce(transform.up *650);
+		brick4.rigidbody.AddForce(transform.up *650);
 		
-		lvlB.rigidbody.AddForce(transform.up *-300);
-		lvlBBa.rigidbody.AddForce(transform.up *-300);
-		lvl.rigidbody.AddForce(transform.up *-300);
-		lvl1a.rigidbody.AddForce(transform.up *-300);
+		brick1.rigidbody.AddForce(transform.up *-300);
+		brick2.rigidbody.AddForce(transform.up *-300);
+		brick3.rigidbody.AddForce(transform.up *-300);
+		brick4.rigidbody.AddForce(transform.up *-300);
 		
 		
 		BrickBreak();
